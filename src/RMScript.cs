@@ -447,6 +447,18 @@ public partial class RMScript : RandomMap
     private string m_PopupTextResourceBonus = "{61954}";
     // END Global const variable declarations ---------------------------------------------
 
+    // Quest settings, read in Main()
+    private bool _bIsLegendary;
+    private bool _bIsRepeat;
+    private bool _bIsElite;
+    private bool _isMapCoop;
+    private int _mainPlayerId;
+    private int _coopPlayerId;
+
+    // Wave N starts at StartDelay + (N-1) * WaveInterval seconds
+    private const float StartDelay = 120f;
+    private const float WaveInterval = 120f;
+
     // Counters
     private int m_CurrentCTTriggerIndex = 1001;
     /// <summary>
@@ -477,6 +489,8 @@ public partial class RMScript : RandomMap
     /// -1 means that civ row has no dummy tech for that age.
     /// </summary>
     private int[,] m_TechData_DummyAge = new int[,] { { -1, -1, -1 }, { 442, 443, 444 }, { -1, -1, -1 }, { -1, -1, -1 }, { -1, -1, -1 }, { 1484, -1, -1 }, { -1, -1, -1 }, { -1, -1, -1 } };
+    // The civ's prefix of unit, building and tech names, in the same row order
+    private string[] m_CivPrefixes = new string[] { "Gr", "Eg", "Ce", "Pe", "Ro", "Ba", "No", "In" };
 
     // Variables
     private readonly int _gtMaxPlayerLevel = 40;
@@ -491,6 +505,7 @@ public partial class RMScript : RandomMap
     private readonly float[] _gtNuggetRangedDps = new float[] { 0.15f, 0.15f, 0.27f, 0.55f, 0.7f };
 
     private readonly string _gtPlayerTier = "GT_PlayerTier";
+    private int _gtCurrentTier;
 
     private int _gtCurrentTrackingIndex = 1001;
     private int m_MaxPopAllowed = 180;
