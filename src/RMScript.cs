@@ -214,6 +214,14 @@ public partial class RMScript : RandomMap
             Info("MAP SETTINGS: bIsREPEAT:[" + _bIsRepeat + "], bIsELITE:[" + _bIsElite + "], bIsLEGENDARY:[" + _bIsLegendary + "], region:[" + region + "], MainPlayerID:[" + _mainPlayerId + "]");
         }
 
+        // The quest's players start in age 4; the attacker's computer team gets the difficulty's boosts
+        ForcePlayerAgeUp(_mainPlayerId, 4, true);
+        if (_isMapCoop)
+        {
+            ForcePlayerAgeUp(_coopPlayerId, 4, true);
+        }
+        AddSpecialEnemyBoosts(_bIsElite, _bIsLegendary, GetPlayerTeam(2), true);
+
         // Waves are built only after the main and coop ids and the coop flag are set, because the
         // victory conditions and the mirror waves read them.
         SetupWaves();

@@ -80,4 +80,52 @@ public class RMScriptTests
         Assert.Equal("QuestVarSet(GT_PlayerTier, " + tier + ")", tracking.Effects[0]);
         Assert.Equal("ModifyProtoUnit(0, AbstractNuggetGuardian, Hitpoints, " + hitpoints + ")", tracking.Effects[1]);
     }
+
+    [Fact]
+    public void EnemyBoostsFollowTheDifficulty()
+    {
+        RMScript normal = Program.Run("P5=2,7,human");
+        WithEffect(normal, "ModifyProtoUnit(2, In_Bldg_Fortress, Hitpoints, 15000, 0)");
+        Assert.DoesNotContain(AllEffects(normal), e => e.StartsWith("ModifyProtoUnit(5,") || e.StartsWith("SetTechStatus(5,") || e.Contains("GuardTower"));
+        Assert.DoesNotContain(normal.Triggers, t => t.Name.StartsWith("p2setWallsAndTowers"));
+        string[] normalTimes = { "Timer(480)", "Timer(900)", "Timer(1200)", "Timer(1800)" };
+        for (int level = 1; level <= 4; level++)
+        {
+            Assert.Equal(new[] { normalTimes[level - 1] }, WithEffect(normal, "SetTechStatus(2, In_TechINF" + level + ", 2)").Conditions);
+        }
+
+        RMScript legendary = Program.Run("IsLEGENDARY=true");
+        WithEffect(legendary, "ModifyProtoUnit(2, In_Bldg_Fortress, RangedDPS, 0, 0.5, 0.5, 0.5)");
+        WithEffect(legendary, "ModifyProtoUnit(2, In_Bldg_GuardTower, Hitpoints, 5000, 0)");
+        WithEffect(legendary, "ModifyProtoUnit(2, In_Bldg_GuardTower, RangedDPS, 0, 0.5, 0.5, 0.5)");
+        string[] wallsAndTowers = Enumerable.Range(1, 4).SelectMany(age => new[] { "SetTechStatus(2, In_TechWAL" + age + ", 2)", "SetTechStatus(2, In_TechTOW" + age + ", 2)" }).ToArray();
+        Assert.Equal(wallsAndTowers, Named(legendary, "p2setWallsAndTowersToAge4").Effects);
+        string[] legendaryTimes = { "Timer(240)", "Timer(450)", "Timer(600)", "Timer(900)" };
+        for (int level = 1; level <= 4; level++)
+        {
+            Assert.Equal(new[] { legendaryTimes[level - 1] }, WithEffect(legendary, "SetTechStatus(2, In_TechINF" + level + ", 2)").Conditions);
+        }
+
+        RMScript elite = Program.Run("bIsELITE=true");
+        Assert.Equal(wallsAndTowers, Named(elite, "p2setWallsAndTowersToAge4").Effects);
+        Assert.DoesNotContain(AllEffects(elite), e => e.Contains("GuardTower"));
+
+        RMScript ageS = Program.Run("bIsELITE=true", "SetWallsAndTowersToAgeS=true", "P2=2,5,ai");
+        Assert.Equal(new[] { 53, 54, 268, 1502, 1503, 1504, 302 }.Select(tech => "SetTechStatus(2, " + tech + ", 2)"), Named(ageS, "p2setWallsAndTowersToAgeS").Effects);
+        Assert.DoesNotContain(ageS.Triggers, t => t.Name == "p2setWallsAndTowersToAge4");
+    }
+
+    [Theory]
+    [InlineData(7, "In", new[] { 2365, 2366, 2367 })]
+    [InlineData(5, "Ba", new[] { 1483, 1418, 1419 })]
+    [InlineData(2, "Ce", new int[0])]
+    public void QuestPlayerIsForcedToAge4(int civ, string prefix, int[] ageTechs)
+    {
+        RMScript map = Program.Run("P1=1," + civ + ",human");
+
+        Assert.Equal(ageTechs.Select(tech => "SetTechStatus(1, " + tech + ", 2)"), Named(map, "UtilsCeleste_Force_Age_4_P1").Effects);
+        Trigger upgrades = WithEffect(map, "SetTechStatus(1, " + prefix + "_TechINF4, 1)");
+        Assert.Equal(new[] { "Timer(0)" }, upgrades.Conditions);
+        Assert.Equal(new[] { "INF", "ARC", "CAV", "SIE", "SHP" }.Select(line => "SetTechStatus(1, " + prefix + "_Tech" + line + "4, 1)"), upgrades.Effects);
+    }
 }
