@@ -81,6 +81,15 @@ public class RMScriptTests
         Assert.Equal("ModifyProtoUnit(0, AbstractNuggetGuardian, Hitpoints, " + hitpoints + ")", tracking.Effects[1]);
     }
 
+    // Upgrade set N is set active for player 2 at the Nth time
+    private static void AssertUpgradeTimes(RMScript map, params string[] times)
+    {
+        for (int level = 1; level <= 4; level++)
+        {
+            Assert.Equal(new[] { times[level - 1] }, WithEffect(map, "SetTechStatus(2, In_TechINF" + level + ", 2)").Conditions);
+        }
+    }
+
     [Fact]
     public void EnemyBoostsFollowTheDifficulty()
     {
@@ -88,11 +97,7 @@ public class RMScriptTests
         WithEffect(normal, "ModifyProtoUnit(2, In_Bldg_Fortress, Hitpoints, 15000, 0)");
         Assert.DoesNotContain(AllEffects(normal), e => e.StartsWith("ModifyProtoUnit(5,") || e.StartsWith("SetTechStatus(5,") || e.Contains("GuardTower"));
         Assert.DoesNotContain(normal.Triggers, t => t.Name.StartsWith("p2setWallsAndTowers"));
-        string[] normalTimes = { "Timer(480)", "Timer(900)", "Timer(1200)", "Timer(1800)" };
-        for (int level = 1; level <= 4; level++)
-        {
-            Assert.Equal(new[] { normalTimes[level - 1] }, WithEffect(normal, "SetTechStatus(2, In_TechINF" + level + ", 2)").Conditions);
-        }
+        AssertUpgradeTimes(normal, "Timer(480)", "Timer(900)", "Timer(1200)", "Timer(1800)");
 
         RMScript legendary = Program.Run("IsLEGENDARY=true");
         WithEffect(legendary, "ModifyProtoUnit(2, In_Bldg_Fortress, RangedDPS, 0, 0.5, 0.5, 0.5)");
@@ -100,11 +105,7 @@ public class RMScriptTests
         WithEffect(legendary, "ModifyProtoUnit(2, In_Bldg_GuardTower, RangedDPS, 0, 0.5, 0.5, 0.5)");
         string[] wallsAndTowers = Enumerable.Range(1, 4).SelectMany(age => new[] { "SetTechStatus(2, In_TechWAL" + age + ", 2)", "SetTechStatus(2, In_TechTOW" + age + ", 2)" }).ToArray();
         Assert.Equal(wallsAndTowers, Named(legendary, "p2setWallsAndTowersToAge4").Effects);
-        string[] legendaryTimes = { "Timer(240)", "Timer(450)", "Timer(600)", "Timer(900)" };
-        for (int level = 1; level <= 4; level++)
-        {
-            Assert.Equal(new[] { legendaryTimes[level - 1] }, WithEffect(legendary, "SetTechStatus(2, In_TechINF" + level + ", 2)").Conditions);
-        }
+        AssertUpgradeTimes(legendary, "Timer(240)", "Timer(450)", "Timer(600)", "Timer(900)");
 
         RMScript elite = Program.Run("bIsELITE=true");
         Assert.Equal(wallsAndTowers, Named(elite, "p2setWallsAndTowersToAge4").Effects);
