@@ -42,9 +42,10 @@ public partial class RMScript
     {
         CreateTrigger("UtilsCH_" + m_CurrentCHTriggerIndex++);
         TriggerCondition_Timer(delay);
+        string prefix = m_CivPrefixes[GetPlayerCiv(player)];
         foreach (string tech in techs)
         {
-            TriggerEffect_SetTechStatus(player, m_CivPrefixes[GetPlayerCiv(player)] + "_" + tech, active ? m_TechStatusActive : m_TechStatusObtainable);
+            TriggerEffect_SetTechStatus(player, prefix + "_" + tech, active ? m_TechStatusActive : m_TechStatusObtainable);
         }
     }
 }
