@@ -47,12 +47,11 @@ public partial class RMScript : RandomMap
                         // The trigger name embeds the player id, so each boosted player gets a
                         // separate trigger.
                         CreateTrigger("p" + i + "setWallsAndTowersToAge4", true, true);
-                        // Wall and tower techs for ages 1 through 4 are all set to status 2, the
-                        // same value as m_TechStatusActive.
+                        // Wall and tower techs for ages 1 through 4 are all set active.
                         for (int j = 1; j <= 4; j++)
                         {
-                            TriggerEffect_SetTechStatus(i, UtilsCH_GetMiscTechByTypeAndAge(i, MiscTechType.TechWAL, j), 2);
-                            TriggerEffect_SetTechStatus(i, UtilsCH_GetMiscTechByTypeAndAge(i, MiscTechType.TechTOW, j), 2);
+                            TriggerEffect_SetTechStatus(i, UtilsCH_GetMiscTechByTypeAndAge(i, MiscTechType.TechWAL, j), m_TechStatusActive);
+                            TriggerEffect_SetTechStatus(i, UtilsCH_GetMiscTechByTypeAndAge(i, MiscTechType.TechTOW, j), m_TechStatusActive);
                         }
                     }
 
@@ -98,24 +97,24 @@ public partial class RMScript : RandomMap
         // Each tech status effect below attaches to this per-player trigger, so the trigger must
         // be created first.
         CreateTrigger("p" + playerId + "setWallsAndTowersToAgeS", true, true);
-        TriggerEffect_SetTechStatus(playerId, 53, 2);
-        TriggerEffect_SetTechStatus(playerId, 54, 2);
-        TriggerEffect_SetTechStatus(playerId, 268, 2);
+        TriggerEffect_SetTechStatus(playerId, 53, m_TechStatusActive);
+        TriggerEffect_SetTechStatus(playerId, 54, m_TechStatusActive);
+        TriggerEffect_SetTechStatus(playerId, 268, m_TechStatusActive);
 
         // Civ 5 gets a different set of three techs, but both branches end with tech 302.
         if (UtilsCH_IsCivMatching(playerId, 5))
         {
-            TriggerEffect_SetTechStatus(playerId, 1502, 2);
-            TriggerEffect_SetTechStatus(playerId, 1503, 2);
-            TriggerEffect_SetTechStatus(playerId, 1504, 2);
-            TriggerEffect_SetTechStatus(playerId, 302, 2);
+            TriggerEffect_SetTechStatus(playerId, 1502, m_TechStatusActive);
+            TriggerEffect_SetTechStatus(playerId, 1503, m_TechStatusActive);
+            TriggerEffect_SetTechStatus(playerId, 1504, m_TechStatusActive);
+            TriggerEffect_SetTechStatus(playerId, 302, m_TechStatusActive);
         }
         else
         {
-            TriggerEffect_SetTechStatus(playerId, 57, 2);
-            TriggerEffect_SetTechStatus(playerId, 58, 2);
-            TriggerEffect_SetTechStatus(playerId, 59, 2);
-            TriggerEffect_SetTechStatus(playerId, 302, 2);
+            TriggerEffect_SetTechStatus(playerId, 57, m_TechStatusActive);
+            TriggerEffect_SetTechStatus(playerId, 58, m_TechStatusActive);
+            TriggerEffect_SetTechStatus(playerId, 59, m_TechStatusActive);
+            TriggerEffect_SetTechStatus(playerId, 302, m_TechStatusActive);
         }
     }
 
@@ -142,7 +141,7 @@ public partial class RMScript : RandomMap
             // Civ 2 never gets age techs from this loop. Civ 5 is skipped only when the target is
             // exactly age 2; for higher targets it gets every age.
             if (UtilsCH_IsCivMatching(playerId, 2) || age == 2 && UtilsCH_IsCivMatching(playerId, 5)) { break; }
-            TriggerEffect_SetTechStatus(playerId, UtilsCH_GetAgeTechID(playerId, ageIndex), 2);
+            TriggerEffect_SetTechStatus(playerId, UtilsCH_GetAgeTechID(playerId, ageIndex), m_TechStatusActive);
         }
     }
 
@@ -480,8 +479,7 @@ public partial class RMScript : RandomMap
     private int m_CurrentAreaIndex = 1;
 
     /// <summary>
-    /// 2 marks a tech as active and 1 as obtainable; the literal 2 passed to
-    /// TriggerEffect_SetTechStatus above matches m_TechStatusActive.
+    /// 2 marks a tech as active and 1 as obtainable.
     /// </summary>
     private int m_TechStatusActive = 2;
     private int m_TechStatusObtainable = 1;
