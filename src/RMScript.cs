@@ -246,8 +246,7 @@ public partial class RMScript : RandomMap
         string questTarget8 = UtilsAH_ConvertAreaToTriggerString("Quest_Area_H");
 
         // Target lists
-        List<string> aAllExcept1 = new List<string>() { questTarget1 };
-        // Despite its name, aAllExcept1 holds only Quest_Area_A.
+        List<string> aArea1 = new List<string>() { questTarget1 };
         List<string> aSpawnPlayer1 = new List<string>() { playerArea };
         List<string> aSpawnPlayer3 = new List<string>() { coopArea };
         List<string> aAreaCDEF = new List<string>() { questTarget3, questTarget4, questTarget5, questTarget6 };
@@ -290,21 +289,21 @@ public partial class RMScript : RandomMap
         }
 
         // Vimana waves
-        List<WaveDataSet> wavesList1 = new List<WaveDataSet>
+        List<WaveDataSet> vimanaWaves = new List<WaveDataSet>
         {
             //                        wave. count    groupcount       groupinterval     targets          startloc
-            new WaveDataSet(1, new List<UnitDataSet> { new UnitDataSet("In_Shp_Vimana", 1) }, _isMapCoop ? 1 : 2, 10f, aAreaCDEF, aAllExcept1)
-            , new WaveDataSet(2, new List<UnitDataSet> { new UnitDataSet("In_Shp_Vimana", 1) }, _isMapCoop ? 1 : 3, 5f, aAreaCDEF, aAllExcept1)
-            , new WaveDataSet(3, new List<UnitDataSet> { new UnitDataSet("In_Shp_Vimana", 2), new UnitDataSet("In_Shp_Fireship", 1) }, _isMapCoop ? 2 : 2, 55f, aAreaCDEF, aAllExcept1)
-            , new WaveDataSet(4, new List<UnitDataSet> { new UnitDataSet("In_Shp_Vimana", 3) }, _isMapCoop ? 2 : 2, 20f, aAreaCDEF, aAllExcept1)
-            , new WaveDataSet(5, new List<UnitDataSet> { new UnitDataSet("In_Shp_Vimana", 3), new UnitDataSet("In_Shp_Fireship", 2) }, _isMapCoop ? 3 : 2, 40f, aAreaCDEF, aAllExcept1)
-            , new WaveDataSet(6, new List<UnitDataSet> { new UnitDataSet("In_Shp_Vimana", 3), new UnitDataSet("In_Shp_Fireship", 2) }, _isMapCoop ? 3 : 3, 40f, aAreaCDEF, aAllExcept1)
-            , new WaveDataSet(7, new List<UnitDataSet> { new UnitDataSet("In_Shp_Vimana", 4), new UnitDataSet("In_Shp_Fireship", 3) }, _isMapCoop ? 4 : 3, 40f, aAreaCDEF, aAllExcept1)
-            , new WaveDataSet(8, new List<UnitDataSet> { new UnitDataSet("In_Shp_Vimana", 5), new UnitDataSet("In_Shp_Fireship", 4) }, _isMapCoop ? 7 : 3, 30f, aAreaCDEF, aAllExcept1)
-            , new WaveDataSet(9, new List<UnitDataSet> { new UnitDataSet("In_Shp_Vimana", 4), new UnitDataSet("In_Shp_Fireship", 4) }, _isMapCoop ? 8 : 6, 30f, aAreaCDEF, aAllExcept1)
+            new WaveDataSet(1, new List<UnitDataSet> { new UnitDataSet("In_Shp_Vimana", 1) }, _isMapCoop ? 1 : 2, 10f, aAreaCDEF, aArea1)
+            , new WaveDataSet(2, new List<UnitDataSet> { new UnitDataSet("In_Shp_Vimana", 1) }, _isMapCoop ? 1 : 3, 5f, aAreaCDEF, aArea1)
+            , new WaveDataSet(3, new List<UnitDataSet> { new UnitDataSet("In_Shp_Vimana", 2), new UnitDataSet("In_Shp_Fireship", 1) }, _isMapCoop ? 2 : 2, 55f, aAreaCDEF, aArea1)
+            , new WaveDataSet(4, new List<UnitDataSet> { new UnitDataSet("In_Shp_Vimana", 3) }, _isMapCoop ? 2 : 2, 20f, aAreaCDEF, aArea1)
+            , new WaveDataSet(5, new List<UnitDataSet> { new UnitDataSet("In_Shp_Vimana", 3), new UnitDataSet("In_Shp_Fireship", 2) }, _isMapCoop ? 3 : 2, 40f, aAreaCDEF, aArea1)
+            , new WaveDataSet(6, new List<UnitDataSet> { new UnitDataSet("In_Shp_Vimana", 3), new UnitDataSet("In_Shp_Fireship", 2) }, _isMapCoop ? 3 : 3, 40f, aAreaCDEF, aArea1)
+            , new WaveDataSet(7, new List<UnitDataSet> { new UnitDataSet("In_Shp_Vimana", 4), new UnitDataSet("In_Shp_Fireship", 3) }, _isMapCoop ? 4 : 3, 40f, aAreaCDEF, aArea1)
+            , new WaveDataSet(8, new List<UnitDataSet> { new UnitDataSet("In_Shp_Vimana", 5), new UnitDataSet("In_Shp_Fireship", 4) }, _isMapCoop ? 7 : 3, 30f, aAreaCDEF, aArea1)
+            , new WaveDataSet(9, new List<UnitDataSet> { new UnitDataSet("In_Shp_Vimana", 4), new UnitDataSet("In_Shp_Fireship", 4) }, _isMapCoop ? 8 : 6, 30f, aAreaCDEF, aArea1)
         };
 
-        foreach (WaveDataSet waveData in wavesList1)
+        foreach (WaveDataSet waveData in vimanaWaves)
         {
             // The start time uses the same formula as the WAVE_N triggers, so each Vimana wave
             // lines up with its WAVECOUNT step.
@@ -315,21 +314,21 @@ public partial class RMScript : RandomMap
         // Soul repel
         UtilsWA_SpawnWave(80, 2, "In_Inf_Spearman", 1, 2, 5f, aArea2, aSpawnPlayer1);
         // Calls with a group interval of 0 spawn all groups at once.
-        UtilsWA_SpawnWave(80, 2, "In_Inf_Spearman", 2, 1, 0, aArea2, aAllExcept1);
+        UtilsWA_SpawnWave(80, 2, "In_Inf_Spearman", 2, 1, 0, aArea2, aArea1);
 
         // 1st group at connector 1&3
         UtilsWA_SpawnWave(120, 2, "In_Inf_GadaWarrior", 1, 2, 50f, aArea2, aSpawnPlayer1);
-        UtilsWA_SpawnWave(120, 2, "In_Inf_GadaWarrior", 2, 2, 50f, aArea2, aAllExcept1);
+        UtilsWA_SpawnWave(120, 2, "In_Inf_GadaWarrior", 2, 2, 50f, aArea2, aArea1);
 
         // New group to A
-        UtilsWA_SpawnWave(180, 2, "In_Inf_Spearman", 3, 1, 0, aArea2, aAllExcept1);
-        UtilsWA_SpawnWave(180, 2, "In_Inf_GadaWarrior", 2, 2, 30f, aArea2, aAllExcept1);
+        UtilsWA_SpawnWave(180, 2, "In_Inf_Spearman", 3, 1, 0, aArea2, aArea1);
+        UtilsWA_SpawnWave(180, 2, "In_Inf_GadaWarrior", 2, 2, 30f, aArea2, aArea1);
 
         // New group to P1
         UtilsWA_SpawnWave(242, 2, "In_Inf_GadaWarrior", 3, 1, 0, aArea2, aSpawnPlayer1);
 
         // New group to P1
-        UtilsWA_SpawnWave(240, 2, "In_Cav_Turanga", 2, 2, 20f, aArea2, aAllExcept1);
+        UtilsWA_SpawnWave(240, 2, "In_Cav_Turanga", 2, 2, 20f, aArea2, aArea1);
         // Times are seconds from start, the same scale as the upgrade times; spawns are not
         // required to be in order.
         UtilsWA_SpawnWave(300, 2, "In_Cav_Turanga", 2, 1, 0, aArea2, aSpawnPlayer1);
@@ -342,16 +341,16 @@ public partial class RMScript : RandomMap
 
         // 1st group of war elephants on A and P1
         UtilsWA_SpawnWave(380, 2, "In_Cav_WarElephant", 1, 1, 40f, aArea2, aSpawnPlayer1);
-        UtilsWA_SpawnWave(380, 2, "In_Cav_WarElephant", 1, 1, 0, aArea2, aAllExcept1);
+        UtilsWA_SpawnWave(380, 2, "In_Cav_WarElephant", 1, 1, 0, aArea2, aArea1);
         UtilsWA_SpawnWave(400, 2, "In_Cav_WarElephant", 1, 1, 40f, aArea2, aSpawnPlayer1);
-        UtilsWA_SpawnWave(400, 2, "In_Cav_WarElephant", 1, 1, 40f, aArea2, aAllExcept1);
+        UtilsWA_SpawnWave(400, 2, "In_Cav_WarElephant", 1, 1, 40f, aArea2, aArea1);
         // 1ST New group of turangas on A and P1
         UtilsWA_SpawnWave(405, 2, "In_Cav_Turanga", 2, 1, 0, aArea2, aSpawnPlayer1);
-        UtilsWA_SpawnWave(405, 2, "In_Cav_Turanga", 2, 1, 0, aArea2, aAllExcept1);
+        UtilsWA_SpawnWave(405, 2, "In_Cav_Turanga", 2, 1, 0, aArea2, aArea1);
 
         // New group to A
-        UtilsWA_SpawnWave(500, 2, "In_Cav_Turanga", 2, 2, 40f, aArea2, aAllExcept1);
-        UtilsWA_SpawnWave(500, 2, "In_Arc_BladeChariot", 1, 2, 40f, aArea2, aAllExcept1);
+        UtilsWA_SpawnWave(500, 2, "In_Cav_Turanga", 2, 2, 40f, aArea2, aArea1);
+        UtilsWA_SpawnWave(500, 2, "In_Arc_BladeChariot", 1, 2, 40f, aArea2, aArea1);
 
         // Elephants to P1
         UtilsWA_SpawnWave(540, 2, "In_Cav_WarElephant", 2, 1, 0, aArea2, aSpawnPlayer1);
@@ -364,27 +363,27 @@ public partial class RMScript : RandomMap
         UtilsWA_SpawnWave(660, 2, "In_Inf_GadaWarrior", 4, 2, 5f, aArea2, aSpawnPlayer1);
 
         // Siege ram
-        UtilsWA_SpawnWave(665, 2, "In_Sie_Ram", 2, 2, 10f, aArea2, aAllExcept1);
+        UtilsWA_SpawnWave(665, 2, "In_Sie_Ram", 2, 2, 10f, aArea2, aArea1);
 
         // Elephant warrior
         UtilsWA_SpawnWave(670, 2, "In_Cav_WarElephant", 1, 1, 0, aArea2, aSpawnPlayer1);
 
         // Juggernaut to A
-        UtilsWA_SpawnWave(685, 2, "In_Cav_Juggernaut", 1, 1, 0, aArea2, aAllExcept1);
+        UtilsWA_SpawnWave(685, 2, "In_Cav_Juggernaut", 1, 1, 0, aArea2, aArea1);
 
         // New group to A
-        UtilsWA_SpawnWave(720, 2, "In_Cav_WarElephant", 1, 1, 0, aArea2, aAllExcept1);
-        UtilsWA_SpawnWave(721, 2, "In_Arc_ElephantArcher", 2, 1, 0, aArea2, aAllExcept1);
-        UtilsWA_SpawnWave(722, 2, "In_Arc_BladeChariot", 2, 1, 0, aArea2, aAllExcept1);
+        UtilsWA_SpawnWave(720, 2, "In_Cav_WarElephant", 1, 1, 0, aArea2, aArea1);
+        UtilsWA_SpawnWave(721, 2, "In_Arc_ElephantArcher", 2, 1, 0, aArea2, aArea1);
+        UtilsWA_SpawnWave(722, 2, "In_Arc_BladeChariot", 2, 1, 0, aArea2, aArea1);
 
         // Juggernaut to A
-        UtilsWA_SpawnWave(733, 2, "In_Cav_Juggernaut", 1, 1, 0, aArea2, aAllExcept1);
+        UtilsWA_SpawnWave(733, 2, "In_Cav_Juggernaut", 1, 1, 0, aArea2, aArea1);
 
         // Undead
-        UtilsWA_SpawnWave(839, 2, "In_Sie_Ram", 3, 1, 0, aArea2, aAllExcept1);
-        UtilsWA_SpawnWave(840, 2, "In_Inf_GadaWarrior", 8, 1, 0, aArea2, aAllExcept1);
-        UtilsWA_SpawnWave(840, 2, "In_Spc_Guru", 3, 1, 0, aArea2, aAllExcept1);
-        UtilsWA_SpawnWave(845, 2, "In_Cav_Juggernaut", 1, 1, 0, aArea2, aAllExcept1);
+        UtilsWA_SpawnWave(839, 2, "In_Sie_Ram", 3, 1, 0, aArea2, aArea1);
+        UtilsWA_SpawnWave(840, 2, "In_Inf_GadaWarrior", 8, 1, 0, aArea2, aArea1);
+        UtilsWA_SpawnWave(840, 2, "In_Spc_Guru", 3, 1, 0, aArea2, aArea1);
+        UtilsWA_SpawnWave(845, 2, "In_Cav_Juggernaut", 1, 1, 0, aArea2, aArea1);
 
         // Elite Large Waves
         UtilsWA_SpawnWave(900, 2, "In_Cav_Turanga", 7, 1, 0, aArea2, aSpawnPlayer1);
@@ -393,24 +392,24 @@ public partial class RMScript : RandomMap
 
         // Some later waves have no coop mirror; only spawns sent to aSpawnPlayer1 are copied to
         // Player3.
-        UtilsWA_SpawnWave(960, 2, "In_Cav_WarElephant", 4, 1, 0, aArea2, aAllExcept1);
-        UtilsWA_SpawnWave(961, 2, "In_Arc_ElephantArcher", 5, 1, 0, aArea2, aAllExcept1);
-        UtilsWA_SpawnWave(962, 2, "In_Cav_Juggernaut", 3, 1, 0, aArea2, aAllExcept1);
+        UtilsWA_SpawnWave(960, 2, "In_Cav_WarElephant", 4, 1, 0, aArea2, aArea1);
+        UtilsWA_SpawnWave(961, 2, "In_Arc_ElephantArcher", 5, 1, 0, aArea2, aArea1);
+        UtilsWA_SpawnWave(962, 2, "In_Cav_Juggernaut", 3, 1, 0, aArea2, aArea1);
 
         UtilsWA_SpawnWave(1020, 2, "In_Cav_WarElephant", 3, 1, 0, aArea2, aSpawnPlayer1);
-        UtilsWA_SpawnWave(1021, 2, "In_Cav_WarElephant", 5, 1, 0, aArea2, aAllExcept1);
+        UtilsWA_SpawnWave(1021, 2, "In_Cav_WarElephant", 5, 1, 0, aArea2, aArea1);
         UtilsWA_SpawnWave(1022, 2, "In_Cav_Turanga", 5, 1, 0, aArea2, aSpawnPlayer1);
-        UtilsWA_SpawnWave(1023, 2, "In_Cav_Turanga", 8, 1, 0, aArea2, aAllExcept1);
+        UtilsWA_SpawnWave(1023, 2, "In_Cav_Turanga", 8, 1, 0, aArea2, aArea1);
 
         UtilsWA_SpawnWave(1080, 2, "In_Inf_Spearman", 8, 1, 0, aArea2, aSpawnPlayer1);
         UtilsWA_SpawnWave(1080, 2, "In_Inf_GadaWarrior", 8, 1, 0, aArea2, aSpawnPlayer1);
-        UtilsWA_SpawnWave(1085, 2, "In_Sie_Ram", 6, 1, 0, aArea2, aAllExcept1);
+        UtilsWA_SpawnWave(1085, 2, "In_Sie_Ram", 6, 1, 0, aArea2, aArea1);
         UtilsWA_SpawnWave(1090, 2, "In_Cav_WarElephant", 4, 1, 0, aArea2, aSpawnPlayer1);
-        UtilsWA_SpawnWave(1090, 2, "In_Cav_Juggernaut", 6, 1, 0, aArea2, aAllExcept1);
+        UtilsWA_SpawnWave(1090, 2, "In_Cav_Juggernaut", 6, 1, 0, aArea2, aArea1);
 
         // Monkey dudes
-        UtilsWA_SpawnWave(1200, 2, "In_Inf_Monkey1", 30, 1, 0, aArea2, aAllExcept1);
-        UtilsWA_SpawnWave(1202, 2, "In_Arc_Monkey2", 30, 1, 0, aArea2, aAllExcept1);
+        UtilsWA_SpawnWave(1200, 2, "In_Inf_Monkey1", 30, 1, 0, aArea2, aArea1);
+        UtilsWA_SpawnWave(1202, 2, "In_Arc_Monkey2", 30, 1, 0, aArea2, aArea1);
 
         if (_isMapCoop)
         {
