@@ -77,15 +77,10 @@ public partial class RMScript : RandomMap
 
                         // Tech level set N is scheduled at the "min(N+1)" time: set 1 at 480 s and
                         // set 4 at 1800 s on normal difficulty.
-                        TechLevelSet aUpgrades = new TechLevelSet(1);
-                        TechLevelSet aUpgrades2 = new TechLevelSet(2);
-                        TechLevelSet aUpgrades3 = new TechLevelSet(3);
-                        TechLevelSet aUpgrades4 = new TechLevelSet(4);
-
-                        UtilsCH_UpgradeTech(i, aUpgrades, min2Upgrades, true);
-                        UtilsCH_UpgradeTech(i, aUpgrades2, min3Upgrades, true);
-                        UtilsCH_UpgradeTech(i, aUpgrades3, min4Upgrades, true);
-                        UtilsCH_UpgradeTech(i, aUpgrades4, min5Upgrades, true);
+                        UtilsCH_UpgradeTech(i, new TechLevelSet(1), min2Upgrades, true);
+                        UtilsCH_UpgradeTech(i, new TechLevelSet(2), min3Upgrades, true);
+                        UtilsCH_UpgradeTech(i, new TechLevelSet(3), min4Upgrades, true);
+                        UtilsCH_UpgradeTech(i, new TechLevelSet(4), min5Upgrades, true);
                     }
                 }
             }
@@ -124,8 +119,7 @@ public partial class RMScript : RandomMap
         // TechLevelSet upgrade with no delay.
         if (upgradeTech)
         {
-            TechLevelSet aAgeUpTechs = new TechLevelSet(age);
-            UtilsCH_UpgradeTech(playerId, aAgeUpTechs, 0);
+            UtilsCH_UpgradeTech(playerId, new TechLevelSet(age), 0);
         }
 
         if (age < 1) { return; }
