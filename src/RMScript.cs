@@ -496,8 +496,7 @@ public partial class RMScript : RandomMap
     private readonly int _gtLevelsPerTier = 5;
     private readonly int _gtStartingPlayerLevel = 20;
     /// <summary>
-    /// The five nugget stat entries line up by tier: 40 max level / 5 levels per tier gives 8
-    /// tiers, so check how tiers map into these arrays.
+    /// One nugget stat entry per tier: levels 20 to 40, 5 levels per tier, give tiers 0 to 4.
     /// </summary>
     private readonly float[] _gtNuggetHp = new float[] { 150f, 180f, 225f, 450f, 700f };
     private readonly float[] _gtNuggetMeleeDps = new float[] { 0.18f, 0.18f, 0.27f, 0.55f, 0.7f };
